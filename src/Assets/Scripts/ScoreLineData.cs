@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ScoreLineData {
+	public int Rank{ set; get;}
+	public string Name{ set; get;}
+	public uint Score{ set; get;}
+}

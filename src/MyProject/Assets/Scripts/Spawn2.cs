@@ -1,0 +1,27 @@
+using UnityEngine;
+using System.Collections;
+
+public class Spawn2 : MonoBehaviour {
+
+	public Transform[] Items;
+
+	// Use this for initialization
+	void Start () {
+		StartCoroutine ("SpawnItems2");
+	
+	}
+	
+	void Update () {
+		
+
+	}
+	
+	IEnumerator SpawnItems2()
+	{
+		yield return new WaitForSeconds(Random.Range(4f, 7f));
+		Transform SpawnedItems = Instantiate(Items[Random.Range(0,Items.Length)], transform.position, Quaternion.identity) as Transform;
+		//item will spawn and then make a new instance after the duration
+		StartCoroutine ("SpawnItems2");
+	}
+	
+}

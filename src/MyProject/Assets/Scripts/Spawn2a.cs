@@ -1,0 +1,41 @@
+using UnityEngine;
+using System.Collections;
+
+public class Spawn2a : MonoBehaviour
+{
+	
+	public Transform[] Items;
+	
+	// Use this for initialization
+	
+	void Start () {
+		
+		StartCoroutine ("SpawnItems");
+	
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+	
+	}
+
+	
+IEnumerator SpawnItems()
+	{
+		yield return new WaitForSeconds(75);
+		StartCoroutine ("SpawnItems2");
+	}	
+	
+	IEnumerator SpawnItems2()
+	{
+		
+		yield return new WaitForSeconds(Random.Range(4f, 7f));
+		Transform SpawnedItems = Instantiate(Items[Random.Range(0,Items.Length)], transform.position, Quaternion.identity) as Transform;
+		//item will spawn and then make a new instance after the duration
+		StartCoroutine ("SpawnItems2");
+		
+		
+	}
+	
+}
