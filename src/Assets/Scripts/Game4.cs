@@ -297,4 +297,12 @@ public class Game4 : MonoBehaviour {
 	void StayDuck(){}
 	
 	void GetUp(){}
+
+	public enum AkbarState {
+		Idle,
+		Jumping,
+		Duck,
+		Hit,
+		Stop
+	}
 }

@@ -1,6 +1,8 @@
 using UnityEngine;
 
-public class Soldier : MonoBehaviour {
+public class Warrior : MonoBehaviour {
+
+	public int fort;	// 2, 4 or 5; 0 for none
 	
 	tk2dAnimatedSprite anim;
 	
