@@ -45,6 +45,12 @@ namespace UnityEngine
 			return component != null ? copy.GetComponent(component.GetType()) : copy;
 		}
 
+		// the components of that type on active objects
+		public static T[] FindObjectsOfType<T>() where T : Component
+		{
+			return PlayerLoop.objects.Where(go => go.activeInHierarchy).SelectMany(go => go.components.OfType<T>()).ToArray();
+		}
+
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target as GameObject ?? ((Component)target).gameObject;
