@@ -25,6 +25,7 @@ public static class Host
 		if (prefs != null) PlayerPrefs.Load(prefs);
 		PlayerLoop.levels["Intro"] = Scenes.Intro;
 		PlayerLoop.levels["MainGame"] = Scenes.MainGame;
+		PlayerLoop.levels["Game1_Guess"] = Scenes.Game1_Guess;
 		PlayerLoop.Start("Intro");
 		PlayerLoop.Frame();
 	}

@@ -38,6 +38,14 @@ static class Play
 		Do("account Ann ann@example.com", "tap Camera GoToMap", "tap Camera OnFBSignupClicked", "wait 0.1");
 	}
 
+	// from the map, as a player opens a game; registration skipped when no account is given
+	public static void Open(string game, string account = "Ann ann@example.com")
+	{
+		if (account == null) Do("tap Camera GoToMap", "tap Camera SkipThisStep", "wait 0.1");
+		else Do("account " + account, "tap Camera GoToMap", "tap Camera OnFBSignupClicked", "wait 0.1");
+		Do("tap Camera " + game, "wait 2.1");
+	}
+
 	public static string Level { get { return Application.loadedLevelName; } }
 	public static GameObject Find(string name) { return GameObject.Find(name); }
 	public static string Text(string name) { return Find(name).GetComponent<tk2dTextMesh>().committedText; }
