@@ -26,6 +26,7 @@ public static class Host
 		PlayerLoop.levels["Intro"] = Scenes.Intro;
 		PlayerLoop.levels["MainGame"] = Scenes.MainGame;
 		PlayerLoop.levels["Game1_Guess"] = Scenes.Game1_Guess;
+		PlayerLoop.levels["Game2_Difference"] = Scenes.Game2_Difference;
 		PlayerLoop.Start("Intro");
 		PlayerLoop.Frame();
 	}
