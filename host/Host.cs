@@ -27,6 +27,7 @@ public static class Host
 		PlayerLoop.levels["MainGame"] = Scenes.MainGame;
 		PlayerLoop.levels["Game1_Guess"] = Scenes.Game1_Guess;
 		PlayerLoop.levels["Game2_Difference"] = Scenes.Game2_Difference;
+		PlayerLoop.levels["Test"] = Scenes.Test;
 		PlayerLoop.Start("Intro");
 		PlayerLoop.Frame();
 	}

@@ -44,14 +44,15 @@ public class MainGameTests
 	{
 		Play.Start();
 		Play.AtMap();
-		Play.Do("tap Camera Open_Game4", "wait 1");
-		Assert.True(Play.Shown("Color_4"));
-		Assert.False(Play.Shown("Color_1"));
+		Play.Do("tap Camera Open_Game1", "wait 1");
+		Assert.True(Play.Shown("Color_1"));
+		Assert.False(Play.Shown("Color_4"));
 		Assert.Equal(2.5f, Play.At("Btn_Game1").y, 3);
 		Assert.Equal("MainGame", Play.Level);
 
 		Play.Do("wait 1.1");
-		Assert.Contains(PlayerLoop.Errors, error => error.Contains("'Game4_Horse'"));	// built in its own issue
+		Assert.Equal("Test", Play.Level);
+		Play.NoErrors();
 	}
 
 	[Fact]

@@ -27,7 +27,12 @@ public static partial class Scenes
 
 	static void Shown(params string[] paths) { foreach (string path in paths) Sprite(path); }
 	static void Hidden(params string[] paths) { foreach (string path in paths) Sprite(path, shown: false); }
-	static void Texts(params string[] paths) { foreach (string path in paths) Sprite(path).AddComponent<tk2dTextMesh>(); }
+	static void Texts(params string[] paths) { foreach (string path in paths) Label(path); }
+
+	static tk2dTextMesh Label(string path, float x = 0, float y = 0, float z = 0)
+	{
+		return Sprite(path, x, y, z).AddComponent<tk2dTextMesh>();
+	}
 	static void Emitters(params string[] paths) { foreach (string path in paths) Sprite(path).AddComponent<ParticleEmitter>(); }
 
 	static GameObject Camera(float size)

@@ -161,7 +161,7 @@ public class Game3 : MonoBehaviour {
 			SoundManager.S_Lost();
 			lblFortCaptured.text = "Time Up!";
 			lblFortCaptured.Commit();
-			iTweenEvent.GetEvent(panelFortsCaptured.gameObject,"Show");
+			iTweenEvent.GetEvent(panelFortsCaptured.gameObject,"Show").Play();
 			iTweenEvent.GetEvent(GameObject.Find("End"),"GameEnd").Play();
 			GameObject.Find("Lose").renderer.enabled=true;
 			GameObject.Find("LIcon").renderer.enabled=true;
