@@ -28,6 +28,7 @@ public static class Host
 		PlayerLoop.levels["Game1_Guess"] = Scenes.Game1_Guess;
 		PlayerLoop.levels["Game2_Difference"] = Scenes.Game2_Difference;
 		PlayerLoop.levels["Test"] = Scenes.Test;
+		PlayerLoop.levels["Game4_Horse"] = Scenes.Game4_Horse;
 		PlayerLoop.Start("Intro");
 		PlayerLoop.Frame();
 	}
