@@ -29,6 +29,7 @@ public static class Host
 		PlayerLoop.levels["Game2_Difference"] = Scenes.Game2_Difference;
 		PlayerLoop.levels["Test"] = Scenes.Test;
 		PlayerLoop.levels["Game4_Horse"] = Scenes.Game4_Horse;
+		PlayerLoop.levels["Game5_Final"] = Scenes.Game5_Final;
 		PlayerLoop.Start("Intro");
 		PlayerLoop.Frame();
 	}
@@ -82,7 +83,8 @@ public static class Host
 		foreach (tk2dTextMesh text in UnityEngine.Object.FindObjectsOfType<tk2dTextMesh>())
 			if (text.renderer == null || text.renderer.enabled) shown.AppendLine(text.name + ": " + text.committedText);
 		string[] visible = UnityEngine.Object.FindObjectsOfType<Renderer>()
-			.Where(r => r.enabled && r.GetComponent<tk2dTextMesh>() == null).Select(r => r.name).ToArray();
+			.Where(r => r.enabled && r.GetComponent<tk2dTextMesh>() == null).GroupBy(r => r.name)
+			.Select(same => same.Count() == 1 ? same.Key : same.Key + " x" + same.Count()).ToArray();
 		shown.AppendLine("visible: " + string.Join(", ", visible));
 		string[] playing = UnityEngine.Object.FindObjectsOfType<AudioSource>()
 			.Where(a => a.isPlaying && a.enabled && a.clip != null).Select(a => a.clip.name).ToArray();

@@ -23,7 +23,7 @@ namespace UnityEngine
 		internal bool Overlaps(Collider other)
 		{
 			Vector3 a = min, b = max, c = other.min, d = other.max;
-			return a.x < d.x && c.x < b.x && a.y < d.y && c.y < b.y && a.z <= d.z && c.z <= b.z;
+			return a.x < d.x && c.x < b.x && a.y < d.y && c.y < b.y && a.z < d.z && c.z < b.z;
 		}
 	}
 

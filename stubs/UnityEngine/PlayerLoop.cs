@@ -125,7 +125,7 @@ namespace UnityEngine
 		static double fixedTime;
 		static bool loading;
 		static HashSet<Tuple<Collider, Collider>> touching = new HashSet<Tuple<Collider, Collider>>();
-		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		static Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 
 		const float FixedStep = 0.02f;
 		const double Epsilon = 1e-6;
@@ -342,7 +342,7 @@ namespace UnityEngine
 		// the method of that name, whatever its access, preferring the one with that many parameters
 		internal static MethodInfo FindMethod(Type type, string name, int parameterCount)
 		{
-			string key = type.FullName + "." + name + "/" + parameterCount;
+			(Type, string, int) key = (type, name, parameterCount);
 			MethodInfo found;
 			if (methods.TryGetValue(key, out found)) return found;
 			for (Type t = type; t != null && found == null; t = t.BaseType)
