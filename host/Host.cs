@@ -30,6 +30,8 @@ public static class Host
 		PlayerLoop.levels["Test"] = Scenes.Test;
 		PlayerLoop.levels["Game4_Horse"] = Scenes.Game4_Horse;
 		PlayerLoop.levels["Game5_Final"] = Scenes.Game5_Final;
+		PlayerLoop.levels["FinalScreen"] = Scenes.FinalScreen;
+		PlayerLoop.levels["BoosterGame"] = Scenes.BoosterGame;
 		PlayerLoop.Start("Intro");
 		PlayerLoop.Frame();
 	}

@@ -1,10 +1,11 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class Game5Tests
 {
-	static void Start(int seed = 1)
+	internal static void Start(int seed = 1)
 	{
 		Play.Start(seed);
 		Play.Open("Open_Game5");
@@ -89,9 +90,24 @@ public class Game5Tests
 		Assert.True(Play.Shown("Blood"));
 		TakeAHit();
 		Assert.False(Play.Shown("Life_2"));
-		Play.Do("tap Akbar left");
-		while (Play.Level == "Game5_Final" && PlayerLoop.Errors.Count == 0) Play.Do("wait 0.03");
-		Assert.Contains(PlayerLoop.Errors, error => error.Contains("'FinalScreen'"));	// built in its own issue
+		PlayerPrefs.SetInt("GAME5_SCORE" + "ann@example.com", 99999);
+		Lose();
+		Assert.True(Play.Shown("Lose"));
+		Assert.False(Play.Shown("Win"));
+		Assert.Equal("0", Play.Text("Txt_Bonus"));
+		Assert.Equal("trivia_wrongsceen", Play.Find("_SoundManager").audio.lastPlayed.name);
+		Assert.Equal(99999, GameConstants.Game5Score);
+		Assert.Equal(10, Play.At("Btn_Booster").y);
+		Play.NoErrors();
+	}
+
+	// into the left lane, where obstacles come often, until the run is lost
+	internal static void Lose()
+	{
+		Play.Do("swipe -1 0");
+		while (Play.Level == "Game5_Final") Play.Do("wait 0.03");
+		Play.Do("wait 0.1");
+		Assert.Equal("FinalScreen", Play.Level);
 	}
 
 	[Fact]
@@ -148,9 +164,10 @@ public class Game5Tests
 	}
 
 	[Fact]
-	public void At150SecondsTheRunIsWon()
+	public void At150SecondsTheRunIsWonAndTheFinalScreenShowsTheScoreWithABonusAndTheLeaderboard()
 	{
 		Start();
+		FB.scores["Bob"] = 5000;
 		Run(149);
 		Assert.False(Game5_Win.iSWon);
 		while (!Game5_Win.iSWon) Run(0.1f);
@@ -159,7 +176,17 @@ public class Game5Tests
 		Assert.True(Play.Find("Fireworks1").particleEmitter.emitted > 0);
 		Assert.Contains(FB.posts, post => post.StartsWith("score: Ann"));
 		Run(4);
-		Assert.Contains(PlayerLoop.Errors, error => error.Contains("'FinalScreen'"));	// built in its own issue
+		Assert.Equal("FinalScreen", Play.Level);
+		Assert.True(Play.Shown("Win"));
+		int score = int.Parse(Play.Text("Txt_Score_Final")), bonus = int.Parse(Play.Text("Txt_Bonus"));
+		Assert.True(score > 7500);
+		Assert.InRange(bonus, 199, 998);
+		Assert.Equal(score + bonus, GameConstants.Game5Score);
+		Assert.Equal(new[] { "1", "Ann", (score + bonus).ToString(), "2", "Bob", "5000" },
+			new[] { "ScoreLine1/lblRank", "ScoreLine1/lblName", "ScoreLine1/lblScore", "ScoreLine2/lblRank", "ScoreLine2/lblName", "ScoreLine2/lblScore" }.Select(Play.Text));
+		Assert.True(Play.Shown("ScoreLine2/lblScore"));
+		Assert.False(Play.Shown("ScoreLine3/lblName"));
+		Play.NoErrors();
 	}
 
 	[Fact]

@@ -36,7 +36,8 @@ public class MainGameTests
 		PlayerPrefs.SetInt("GAME4_SCORE" + "ann@example.com", 1);
 		Play.Do("tap Camera CloseMap", "wait 0.1", "tap Camera OnFBSignupClicked", "wait 0.1", "tap Camera Open_Booster", "wait 0.1");
 		Assert.True(GameConstants.IsLevel6Unlocked);
-		Assert.Contains(PlayerLoop.Errors, error => error.Contains("'BoosterGame'"));	// built in its own issue
+		Assert.Equal("BoosterGame", Play.Level);
+		Play.NoErrors();
 	}
 
 	[Fact]
