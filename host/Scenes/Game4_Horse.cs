@@ -30,11 +30,10 @@ public static partial class Scenes
 		Tween("Akbar", "Jump", -1, 0.9929511f, 0, 0.3f);
 		Tween("Akbar", "JumpEnd", -1, 0.3929511f, 0, 0.3f, delay: 0.3f);
 		Tween("Akbar", "FinalRun", 5, 0, 0, 2, by: true);
-		foreach (string part in new[] { "Akbar/Top", "Akbar/Bottom" })
-		{
-			Obj(part, part == "Akbar/Top" ? 0.2f : -0.25f, part == "Akbar/Top" ? 0.5f : -0.2f).tag = "Horse";
-			Box(made[part], part == "Akbar/Top" ? 0.2f : 0.3f, part == "Akbar/Top" ? 0.4f : 0.3f, 1, true);
-		}
+		Obj("Akbar/Top", 0.2f, 0.5f).tag = "Horse";
+		Box(made["Akbar/Top"], 0.2f, 0.4f, 1, true);
+		Obj("Akbar/Bottom", -0.25f, -0.2f).tag = "Horse";
+		Box(made["Akbar/Bottom"], 0.3f, 0.3f, 1, true);
 		Sprite("Akbar/Blood", shown: false).AddComponent<tk2dAnimatedSprite>();
 
 		Obj("Ground");

@@ -7,9 +7,8 @@ public static partial class Scenes
 	{
 		Camera(1).AddComponent<Game5_lives>();
 		Sprite("Instructions", 0, 0, -1);
-		Shown("Life_1", "Life_2", "Life_3", "Halt_Screen", "Pause1", "Tx1", "SwordInfo", "Panel_win", "MainBase");
-		Hidden("Pause_Screen", "Pause", "Tx", "Btn_Resume", "FX_Shield", "SwordIcon");
-		made["Halt_Screen"].renderer.enabled = made["Pause1"].renderer.enabled = made["Tx1"].renderer.enabled = false;
+		Shown("Life_1", "Life_2", "Life_3", "SwordInfo", "Panel_win", "MainBase");
+		Hidden("Pause_Screen", "Pause", "Tx", "Btn_Resume", "Halt_Screen", "Pause1", "Tx1", "FX_Shield", "SwordIcon");
 		Box(Obj("coll"), 4, 3).enabled = false;
 		Box(Obj("coll1"), 4, 3).enabled = false;
 		Emitters("FX_Collected", "Fireworks1", "Fireworks2", "Fireworks3", "Fw");
