@@ -6,7 +6,7 @@ public class GameTests
 	[Fact]
 	public void MysteryBoxCountsOnceForEachPlayerAndIsKeptInPlayerPrefs()
 	{
-		PlayerLoop.Reset();
+		Play.Start();
 		UserInfo.Email = "ann@example.com";
 		Game.MysteryBoxCollected("MB_1");
 		Game.MysteryBoxCollected("MB_1");
