@@ -67,6 +67,7 @@ public class IntroTests
 		Assert.Null(UserInfo.Email);
 		Assert.Equal("Intro", Play.Level);
 		Assert.True(Play.Shown("LoginBox"));
+		Play.NoErrors();
 	}
 
 	[Fact]
