@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -93,6 +95,25 @@ public class Game3Tests
 	}
 
 	[Fact]
+	public void ABlastAfterASpearedGwaliorSoldierCountsEachSoldierOnceAndTheGameGoesOn()
+	{
+		Start();
+		List<string> logs = new List<string>();
+		PlayerLoop.output = logs.Add;
+		Throw(1, 893);
+		Assert.Null(Play.Find("Soldier_5_1"));
+		Throw(2, 892, 6);
+		Assert.Equal("Forts: 1/5", Play.Text("Forts"));
+		Assert.Equal(1, logs.Count(line => line == "Remaining soldiers for Fort 5 are 0"));
+		Assert.DoesNotContain(logs, line => line.StartsWith("Remaining soldiers for Fort 5 are -"));
+
+		Throw(3, 860, 3);
+		Assert.Equal("Turns: 03/30", Play.Text("Turns"));
+		Assert.Null(Play.Find("Soldier_2_1"));
+		Play.NoErrors();
+	}
+
+	[Fact]
 	public void ThirtyTurnsLoseAndSoDoesTheEndOfTheTime()
 	{
 		Start();
@@ -100,6 +121,10 @@ public class Game3Tests
 		Assert.Equal("Turns: 30/30", Play.Text("Turns"));
 		Assert.True(Play.Shown("Lose"));
 		Assert.Equal("0", Play.Text("Txt_Score_Final"));
+		Play.Do("tap Camera SelectSpear1");
+		Assert.Null(Play.Find("Btn_Throw"));
+		Play.Do("tap Camera ThrowSpear", "wait 3");
+		Assert.Equal("Turns: 30/30", Play.Text("Turns"));
 
 		while (Play.Text("Time") != "Time Left: 60") Play.Do("wait 0.1");
 		bool shown = Play.Shown("Time");

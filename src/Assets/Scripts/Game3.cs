@@ -227,10 +227,10 @@ public class Game3 : MonoBehaviour {
 	void OnAkbarSpearThrowAnim (tk2dSpriteAnimator arg1, tk2dSpriteAnimationClip arg2, int arg3){
 		hitCannonBalls = false;
 		turns ++;
+		state = Game3State.ArrowLaunched;
 		UpdateTurns();
 		currentSpear.SendMessage("Launch");
 		StartCoroutine(EnableCam());
-		state = Game3State.ArrowLaunched;
 		UpdateThrowButton();
 		SoundManager.game3_throw_spear();
 	}

@@ -48,6 +48,7 @@ public class Spear : MonoBehaviour {
 		{
 			isFlying = false;
 			Camera.main.SendMessage("SolderKilledFor", warrior.fort);
+			warrior.fort = 0;	//speared: a blast does not kill it again
 			other.gameObject.SetActive(false);
 		}
 		else if(other.name == "CannonBalls")
