@@ -149,10 +149,11 @@ public class Game4Tests
 		Assert.True(Play.At("Akbar").x > 2);
 		Assert.True(Play.Shown("Win"));
 		int gold = int.Parse(Play.Text("Txt_Score_Final")), bonus = int.Parse(Play.Text("Txt_Bonus"));
-		Assert.True(gold >= 10000, "gold " + gold);
+		Assert.True(gold + bonus >= 25000, "score " + (gold + bonus));
 		Assert.InRange(bonus, gold / 250 * 10, gold / 250 * 49);
 		Assert.Equal(gold + bonus, GameConstants.Game4Score);
-		Assert.Equal("Oh! That really hurts. Don’t worry try again", Play.Text("Win"));
+		Assert.Equal(gold + bonus >= 40000 ? "Well Done! Akbar will be very happy to see you perform like an emperor"
+			: "You have made it to the next level but you can do better. Why don’t you try again", Play.Text("Win"));
 		Assert.Contains("score: Ann " + (gold + bonus), FB.posts);
 		Play.NoErrors();
 	}

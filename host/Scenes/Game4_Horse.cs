@@ -44,7 +44,7 @@ public static partial class Scenes
 		Pickup("Ground/MysteryBox_1", 14).AddComponent<Game4_Mystery>().mysteryBoxPanel = made["MysteryBoxPanel"].transform;
 		Emitters("Ground/MysteryBox_1/FX_Collected");
 		for (int i = 2; i <= 5; i++) Hazard(Sprite("Ground/Obstacle_" + i, 20 * i - 9, 0.1f), 0.2f);
-		for (int x = 20; x <= 108; x += 2) Pickup("Ground/Coin_" + x, x).AddComponent<CollectCoins>();
+		for (int i = 1; i <= 177; i++) Pickup("Ground/Coin_" + i, 19.5f + i / 2f).AddComponent<CollectCoins>();
 
 		GameObject arrow = Hazard(Sprite("Arrow"), 0.1f);
 		arrow.AddComponent<MoveAll1>();
