@@ -10,7 +10,7 @@ public static class Host
 {
 	static void Main()
 	{
-		string prefs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Akbar");
+		string prefs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "Akbar");
 		Directory.CreateDirectory(prefs);
 		Start(Path.Combine(prefs, "PlayerPrefs.txt"));
 		string line;
