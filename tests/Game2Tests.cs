@@ -51,10 +51,10 @@ public class Game2Tests
 		Assert.True(Play.Shown("Win"));
 		int bonus = int.Parse(Play.Text("Txt_Bonus"));
 		Assert.InRange(bonus, 199, 998);
-		Assert.Equal("4000", Play.Text("Txt_Score_Final"));
-		Assert.Equal(4000 + bonus, GameConstants.Game2Score);
+		Assert.Equal("5000", Play.Text("Txt_Score_Final"));
+		Assert.Equal(5000 + bonus, GameConstants.Game2Score);
 		Assert.True(GameConstants.IsLevel4Unlocked);
-		Assert.Contains("score: Ann " + (4000 + bonus), FB.posts);
+		Assert.Contains("score: Ann " + (5000 + bonus), FB.posts);
 		Play.NoErrors();
 	}
 
@@ -64,7 +64,16 @@ public class Game2Tests
 		Play.Start();
 		PlayerPrefs.SetInt("GAME2_SCORE" + "ann@example.com", 100);
 		Play.Open("Open_Game3");
-		Play.Do("tap Camera CloseInstr", "tap A1_1", "wait 91.1");
+		Play.Do("tap Camera CloseInstr", "tap A1_1", "wait 80.1");
+		Assert.Equal("10", Play.Text("Time"));
+		Assert.Contains("sound: ClickTock", Host.Show());
+		Play.Do("mouse 700 300 down", "mouse 700 300 up", "wait 0.4");
+		Assert.Equal("std_click", Play.Find("_SoundManager").audio.lastPlayed.name);	// the tick is not started again
+		Assert.False(Play.Shown("Time"));
+		Play.Do("wait 0.5");
+		Assert.True(Play.Shown("Time"));
+
+		Play.Do("wait 10.1");
 		Assert.True(Play.Shown("Lose"));
 		Assert.False(Play.Shown("Win"));
 		Assert.Equal("150", Play.Text("Txt_Score_Final"));

@@ -74,15 +74,16 @@ public class DiffGame_Main : MonoBehaviour {
 			}
 		}
 		
-		if(Timer < 11)
+		if(Timer < 11 && !noBlink)
 		{
 			StartCoroutine("Blink");
 		}
 		
-		if(Timer == 10)
+		if(Timer == 10 && !noBlink)
 		{
 			SoundManager.a_Clicktock();
 		}
+		noBlink = Timer < 11;
 		
 	}
 	
@@ -140,8 +141,6 @@ public class DiffGame_Main : MonoBehaviour {
 		{
 			SoundManager.A_stop();
 			
-			GameWin();
-			
 			noPop = true;
 			
 			Diff_Found.Score += (1000 - ClickCounter * 5);
@@ -149,6 +148,8 @@ public class DiffGame_Main : MonoBehaviour {
       			GameObject.Find("Score").GetComponent<tk2dTextMesh>().Commit();
 	
 			level2score += Diff_Found.Score;
+			
+			GameWin();
 		}
 		else
 		{
