@@ -54,6 +54,10 @@ public class Game1Tests
 		Assert.Equal(13000 + bonus, GameConstants.Game1Score);
 		Assert.True(GameConstants.IsLevel3Unlocked);
 		Assert.Contains("score: Ann " + (13000 + bonus), FB.posts);
+
+		Play.Do("wait 231");	// the clock stopped with the last answer
+		Assert.Equal(bonus.ToString(), Play.Text("Txt_Bonus"));
+		Assert.Single(FB.posts, post => post.StartsWith("score"));
 		Play.NoErrors();
 	}
 

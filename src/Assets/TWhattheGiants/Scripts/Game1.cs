@@ -233,6 +233,7 @@ public class Game1 : MonoBehaviour
             GameObject.Find("Btn_Pause").renderer.enabled = false;
             GameObject.Find("Btn_Exit").renderer.enabled = false;
             
+            StopCoroutine("TimerCount");
             GameEnd();
             
 
