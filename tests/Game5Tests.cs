@@ -35,13 +35,15 @@ public class Game5Tests
 	{
 		Play.Start();
 		Play.Open("Open_Game5");
-		Play.Do("wait 3");
+		Play.Do("swipe 0 1", "wait 3");
 		Assert.Equal("0", Play.Text("Score"));
 		Assert.Null(Play.Find("Obstacle(Clone)"));
 
 		Play.Do("tap Akbar CloseInstr", "wait 2");
 		Assert.InRange(int.Parse(Play.Text("Score")), 95, 105);
 		Assert.Contains("sound: running_run, running_bg3", Host.Show());
+		Play.Do("swipe 0 1");	// the jump begun behind the instructions has ended
+		Assert.True(Play.At("Akbar").y > 0.4f);
 		Run(10);
 		Assert.NotNull(Play.Find("Obstacle(Clone)"));
 		Play.NoErrors();

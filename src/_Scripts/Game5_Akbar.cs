@@ -14,6 +14,7 @@ public class Game5_Akbar : MonoBehaviour {
 
 	void Start () {
         Time.timeScale = 0;
+        anim = GetComponent<tk2dSpriteAnimator>();
         Gesture.onSwipeE -= new Gesture.SwipeHandler(this.OnScreenSwiped);
         Gesture.onSwipeE += new Gesture.SwipeHandler(this.OnScreenSwiped);
 	}

@@ -73,6 +73,8 @@ public class Game5_Sword2 : MonoBehaviour {
 	void countDown0(){
 		GameObject.Find("1").renderer.enabled = false;
 		Time.timeScale = 1;
+		SoundManager.A_Resume();
+		SoundManager2.A_Resume1();
 		GameObject.Find("Halt_Screen").renderer.enabled = false;
 		GameObject.Find("Pause1").renderer.enabled = false;
 		GameObject.Find("Tx1").renderer.enabled = false;
