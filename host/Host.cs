@@ -14,7 +14,9 @@ public static class Host
 		Directory.CreateDirectory(prefs);
 		Start(Path.Combine(prefs, "PlayerPrefs.txt"));
 		string line;
-		while ((line = Console.ReadLine()) != null) Execute(line);
+		while ((line = Console.ReadLine()) != null)
+			try { Execute(line); }
+			catch (FormatException) { Console.WriteLine("not a number: " + line); }
 		PlayerPrefs.Save();	// as Unity does on quit
 	}
 

@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -18,6 +21,26 @@ public class IntroTests
 		Assert.Contains("sound: std_bg", Host.Show());
 		Assert.Equal("1.0.1", PlayerPrefs.GetString("VERSION"));
 		Play.NoErrors();
+	}
+
+	[Fact]
+	public void TheHostGoesOnPastAWrongNumberAndSavesThePrefsAtTheEnd()
+	{
+		Play.Start();
+		string data = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+		Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
+		TextReader stdin = Console.In;
+		TextWriter stdout = Console.Out, shown = new StringWriter();
+		Console.SetIn(new StringReader("tap Camera GoToMap\nwait x\ntap Camera SkipThisStep\nwait 1\nshow\n"));
+		Console.SetOut(shown);
+		typeof(Host).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+		Console.SetIn(stdin);
+		Console.SetOut(stdout);
+		Environment.SetEnvironmentVariable("XDG_DATA_HOME", null);
+
+		Assert.Contains("not a number: wait x", shown.ToString());
+		Assert.Contains("level: MainGame", shown.ToString());
+		Assert.Contains("matInstallTracked\t1", File.ReadAllText(Path.Combine(data, "Akbar", "PlayerPrefs.txt")));
 	}
 
 	[Fact]
