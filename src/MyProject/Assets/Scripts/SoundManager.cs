@@ -64,9 +64,13 @@ public class SoundManager : MonoBehaviour {
 		{
 			INSTANCE = GameObject.Find("_SoundManager").GetComponent<SoundManager>();
 			audioSource2 = INSTANCE.audio;
-			audioSource1 = INSTANCE.audio;
+			audioSource1 = INSTANCE.gameObject.AddComponent<AudioSource>();
 			audioSource2.volume = 1f;
 			
+		}
+		else
+		{
+			Destroy(gameObject);
 		}
 	}
 	

@@ -23,6 +23,10 @@ public class SoundManager2 : MonoBehaviour {
 			INSTANCE1 = GameObject.Find("_SoundManager2").GetComponent<SoundManager2>();
 			audioSource3 = INSTANCE1.audio;
 		}
+		else
+		{
+			Destroy(gameObject);
+		}
 	}
 
 
