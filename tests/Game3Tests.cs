@@ -126,6 +126,7 @@ public class Game3Tests
 		Play.Do("tap Camera ThrowSpear", "wait 3");
 		Assert.Equal("Turns: 30/30", Play.Text("Turns"));
 
+		Start();
 		while (Play.Text("Time") != "Time Left: 60") Play.Do("wait 0.1");
 		bool shown = Play.Shown("Time");
 		Play.Do("wait 0.5");

@@ -128,6 +128,7 @@ public class Game3 : MonoBehaviour {
 		lblTurns.Commit();
 		if (turns == MAX_TURNS) {
 			state = Game3State.TurnsOver;
+			CancelInvoke("CountTimer");
 			SoundManager.S_Lost();
 			iTweenEvent.GetEvent(GameObject.Find("End"),"GameEnd").Play();
 			GameObject.Find("Lose").renderer.enabled=true;
