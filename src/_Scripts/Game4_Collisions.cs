@@ -116,7 +116,7 @@ public class Game4_Collisions : MonoBehaviour {
             SoundManager.h_Hit();
             GameConstants.Game4_Lives++;
             Hit();
-            if (GameConstants.Game4_Lives>2)
+            if (GameConstants.Game4_Lives==3)
             {
                 GameObject.Find("Life_3").renderer.enabled = false;
                 GameObject.Find("Life_2").renderer.enabled = false;

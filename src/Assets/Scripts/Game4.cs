@@ -103,7 +103,7 @@ public class Game4 : MonoBehaviour {
 	
 	void FixedUpdate()	//to to computation on the Fixeed update time that is the physics update time, rather than rendering time
 	{
-		if(!KeyDown) // to make the horse to run in its own, if not key pressed
+		if(!KeyDown && !Game4_lives.GameOver) // to make the horse to run in its own, if not key pressed
 			state = AkbarState.Idle;
 		if (Input.GetAxis("Vertical") > 0 &&Time.time - LastTime > 0.7f && !Gamewin) // to avoid continuos jump as we set LastTime and if its greater that it allows it to jump
 		{
