@@ -27,7 +27,7 @@ public class IntroTests
 	public void TheHostGoesOnPastAWrongNumberAndSavesThePrefsAtTheEnd()
 	{
 		Play.Start();
-		string data = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+		string data = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), home = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
 		Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
 		TextReader stdin = Console.In;
 		TextWriter stdout = Console.Out, shown = new StringWriter();
@@ -36,11 +36,13 @@ public class IntroTests
 		typeof(Host).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
 		Console.SetIn(stdin);
 		Console.SetOut(stdout);
-		Environment.SetEnvironmentVariable("XDG_DATA_HOME", null);
+		Environment.SetEnvironmentVariable("XDG_DATA_HOME", home);
+		string prefs = File.ReadAllText(Path.Combine(data, "Akbar", "PlayerPrefs.txt"));
+		Directory.Delete(data, true);
 
 		Assert.Contains("not a number: wait x", shown.ToString());
 		Assert.Contains("level: MainGame", shown.ToString());
-		Assert.Contains("matInstallTracked\t1", File.ReadAllText(Path.Combine(data, "Akbar", "PlayerPrefs.txt")));
+		Assert.Contains("matInstallTracked\t1", prefs);
 	}
 
 	[Fact]
