@@ -29,7 +29,7 @@ public class Game4_Power : MonoBehaviour {
             {
                 GameObject.Find("Life_1").renderer.enabled = true;
             }
-            audio.Play();
+            AudioSource.PlayClipAtPoint(audio.clip, transform.position);
             GameObject.Find("FX_Collected").GetComponent<ParticleEmitter>().Emit();
             if (GameConstants.Game4_Lives > 0)
             {

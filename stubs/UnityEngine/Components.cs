@@ -76,6 +76,15 @@ namespace UnityEngine
 		public void Stop() { isPlaying = false; }
 		public void Pause() { isPlaying = false; }
 		public void PlayOneShot(AudioClip shot) { lastPlayed = shot; }
+
+		// a sound on an object of its own, so that it outlives the object that asked for it
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+		{
+			AudioSource source = new GameObject("One shot audio").AddComponent<AudioSource>();
+			source.transform.position = position;
+			source.clip = clip;
+			source.Play();
+		}
 	}
 
 	public class AudioClip : Object
