@@ -142,6 +142,7 @@ namespace UnityEngine
 		public static List<string> calls = new List<string>();
 
 		public T Call<T>(string methodName, params object[] args) { calls.Add(methodName); return default(T); }
+		public void Dispose() { }
 	}
 
 	public class AndroidJavaClass : AndroidJavaObject

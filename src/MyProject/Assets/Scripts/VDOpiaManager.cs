@@ -24,6 +24,10 @@ public class VDOpiaManager
 			null,3
 		}
 		);
+		VDO.Dispose();
+		VDOClass.Dispose();
+		CurrentActivity.Dispose();
+		FBClass.Dispose();
 	}
 	
 	public static void Init()
@@ -31,6 +35,7 @@ public class VDOpiaManager
 		AndroidJavaClass VDOClass = new AndroidJavaClass("com.torderel.vdopiaplugin.VDOPIAPlugin");
 
 		VDOClass.CallStatic("Init",new object[] { "YOUR_VDOPIA_APP_KEY",3 });
+		VDOClass.Dispose();
 	}
 	
 	public static void ShowRate()
@@ -39,6 +44,7 @@ public class VDOpiaManager
 		AndroidJavaClass VDOClass = new AndroidJavaClass("com.torderel.vdopiaplugin.VDOPIAPlugin");
 
 		VDOClass.CallStatic("ShowRateUs");
+		VDOClass.Dispose();
 		
 	}
 		
