@@ -17,7 +17,7 @@ public class Game5_PU : MonoBehaviour {
     {
 
        yield return new WaitForSeconds(22);
-        Transform SpawnedItems = Instantiate(Items[Random.Range(0, Items.Length)], transform.position, Quaternion.identity) as Transform;
+        Instantiate(Items[Random.Range(0, Items.Length)], transform.position, Quaternion.identity);
         StartCoroutine("SpawnItems2");
     }
 }

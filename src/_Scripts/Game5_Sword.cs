@@ -20,7 +20,7 @@ public class Game5_Sword : MonoBehaviour {
     {
 
         yield return new WaitForSeconds(75);
-        Transform SpawnedItems = Instantiate(Items[0], transform.position, Quaternion.identity) as Transform;
+        Instantiate(Items[0], transform.position, Quaternion.identity);
     }
     IEnumerator Crackers()
     {

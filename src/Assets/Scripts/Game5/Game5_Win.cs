@@ -25,7 +25,7 @@ public class Game5_Win : MonoBehaviour {
 	
 	IEnumerator SpawnItems2(){
 		yield return new WaitForSeconds(150);
-		Transform SpawnedItems = Instantiate(Items[0], transform.position, Quaternion.identity) as Transform;
+		Instantiate(Items[0], transform.position, Quaternion.identity);
 		iSWon = true;		
 		
 		StartCoroutine("Crackers");

@@ -21,7 +21,7 @@ public class Spawn1 : MonoBehaviour {
 	
 	IEnumerator SpawnItems2(){
 		yield return new WaitForSeconds(Random.Range(0.1f, 2f));
-		Transform SpawnedItems = Instantiate(Items[Random.Range(0,Items.Length)], transform.position, Quaternion.identity) as Transform;
+		Instantiate(Items[Random.Range(0,Items.Length)], transform.position, Quaternion.identity);
 		//item will spawn and then make a new instance after the duration
 		StartCoroutine ("SpawnItems2");
 	}

@@ -31,7 +31,7 @@ IEnumerator SpawnItems()
 	{
 		
 		yield return new WaitForSeconds(Random.Range(4f, 7f));
-		Transform SpawnedItems = Instantiate(Items[Random.Range(0,Items.Length)], transform.position, Quaternion.identity) as Transform;
+		Instantiate(Items[Random.Range(0,Items.Length)], transform.position, Quaternion.identity);
 		//item will spawn and then make a new instance after the duration
 		StartCoroutine ("SpawnItems2");
 		

@@ -14,7 +14,7 @@ public class Spawn3 : MonoBehaviour {
 	
 	IEnumerator SpawnItems2(){
 		yield return new WaitForSeconds(Random.Range(2, 4));
-		Transform SpawnedItems = Instantiate(Items[Random.Range(0,Items.Length)], transform.position, Quaternion.identity) as Transform;
+		Instantiate(Items[Random.Range(0,Items.Length)], transform.position, Quaternion.identity);
 		//item will spawn and then make a new instance after the duration
 		StartCoroutine ("SpawnItems2");
 	}

@@ -19,8 +19,8 @@ public class SpawnItems1 : MonoBehaviour {
 	
 	IEnumerator SpawnItems2(){
 		yield return new WaitForSeconds(Random.Range(0.05f, 0.1f));
-		Transform SpawnedItems = Instantiate(Items[Random.Range(0,Items.Length)], 
-			transform.position + new Vector3(Random.Range(0f, 5f), 0f, 0f), Quaternion.identity) as Transform;
+		Instantiate(Items[Random.Range(0,Items.Length)], 
+			transform.position + new Vector3(Random.Range(0f, 5f), 0f, 0f), Quaternion.identity);
 		//item will spawn and then make a new instance after the duration
 		StartCoroutine ("SpawnItems2");
 	}

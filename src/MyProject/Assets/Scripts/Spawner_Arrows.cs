@@ -40,7 +40,7 @@ public class Spawner_Arrows : MonoBehaviour {
 		
 		SoundManager.h_fallingarrow();
 		
-		Transform SpawnedItems = (Transform)Instantiate(Items[0], transform.position + new Vector3(Random.Range(-0.15f, 0.15f), 0f, 0f), Items[0].rotation);
+		Instantiate(Items[0], transform.position + new Vector3(Random.Range(-0.15f, 0.15f), 0f, 0f), Items[0].rotation);
 		//item will spawn and then make a new instance after the duration
 		StartCoroutine ("SpawnItems2");
 	}	

@@ -27,7 +27,7 @@ public class Spawner_Fireball1 : MonoBehaviour {
 	IEnumerator SpawnItems2()
 	{
 		yield return new WaitForSeconds(Random.Range(10, 15));
-		Transform SpawnedItems = (Transform)Instantiate(Items[Random.Range(0,Items.Length)], transform.position + new Vector3(0f, 0f, 0f), Quaternion.identity);
+		Instantiate(Items[Random.Range(0,Items.Length)], transform.position + new Vector3(0f, 0f, 0f), Quaternion.identity);
 		//item will spawn and then make a new instance after the duration
 		StartCoroutine ("SpawnItems2");
 	}

@@ -7,7 +7,7 @@ public class SpawnArrow : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		Transform SpawnedArrow = Instantiate(Spears[0],spawnPoint.transform.position, spawnPoint.rotation) as Transform;
+		Instantiate(Spears[0],spawnPoint.transform.position, spawnPoint.rotation);
 		
 	}
 	
