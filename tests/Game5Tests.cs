@@ -125,14 +125,14 @@ public class Game5Tests
 
 		while (!Play.Shown("FX_Shield")) Run(0.05f);
 		Play.Do("wait 0.2");
-		Assert.Equal(-0.5f, GameConstants.values);
+		Assert.Equal(-0.5f, GameConstants.Game5Speed);
 		Assert.False(Play.Find("Akbar").collider.enabled);
 		Play.Do("tap Akbar left", "wait 3");
 		Assert.Equal(0, GameConstants.Game5_Lives);
 		Play.Do("tap Akbar right");
 		Run(3);
 		Assert.False(Play.Shown("FX_Shield"));
-		Assert.Equal(-0.1f, GameConstants.values);
+		Assert.Equal(-0.1f, GameConstants.Game5Speed);
 		Assert.True(Play.Find("Akbar").collider.enabled);
 		Play.NoErrors();
 	}

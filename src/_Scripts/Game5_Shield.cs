@@ -24,11 +24,11 @@ public class Game5_Shield : MonoBehaviour {
     {
         yield return new WaitForSeconds(.1f);
         GameObject.Find("FX_Shield").renderer.enabled=true;
-        GameConstants.values = -0.5f;
+        GameConstants.Game5Speed = -0.5f;
         GameObject.Find("Akbar").collider.enabled=false;
         yield return new WaitForSeconds(6);
         GameObject.Find("FX_Shield").renderer.enabled = false;
-        GameConstants.values = -0.1f;
+        GameConstants.Game5Speed = -0.1f;
         GameObject.Find("Akbar").collider.enabled = true;
     }
     

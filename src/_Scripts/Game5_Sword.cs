@@ -83,12 +83,12 @@ public class Game5_Sword : MonoBehaviour {
         yield return new WaitForSeconds(.1f);
         GameObject.Find("PU_Magnet").collider.enabled = true;
         GameObject.Find("FX_Shield").renderer.enabled = true;
-        GameConstants.values = -0.5f;
+        GameConstants.Game5Speed = -0.5f;
         GameObject.Find("Akbar").collider.enabled = false;
        
         yield return new WaitForSeconds(6);
         GameObject.Find("FX_Shield").renderer.enabled = false;
-        GameConstants.values = -0.1f;
+        GameConstants.Game5Speed = -0.1f;
         GameObject.Find("Akbar").collider.enabled = true;
         GameObject.Find("PU_Magnet").collider.enabled = false;
         

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class GameConstants : MonoBehaviour {
 		
-	public static float values = -0.1f;
+	public static float Game5Speed = -0.1f;
 	
 	public static int Game1_Score = 0;
 	

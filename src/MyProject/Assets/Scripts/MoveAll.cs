@@ -15,7 +15,7 @@ public class MoveAll : MonoBehaviour
 	
 		if(!Game5_Win.iSHalt)
 		{	
-				transform.Translate (0f, 0f, GameConstants.values);
+				transform.Translate (0f, 0f, GameConstants.Game5Speed);
 		}
 
 	}
