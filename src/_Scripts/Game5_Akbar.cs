@@ -150,7 +150,7 @@ public class Game5_Akbar : MonoBehaviour {
     {
         gameObject.GetComponent<BoxCollider>().center = new Vector3(0.003937013f, 0.4f, 0.0f);
         anim.Play("jump");
-        transform.Translate(0, 0.5f, 0);
+        transform.Translate(0, JUMP_HEIGHT, 0);
     }
 
     void JumpDone()
