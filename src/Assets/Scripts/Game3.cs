@@ -225,7 +225,7 @@ public class Game3 : MonoBehaviour {
 		akbar.Play("akbar-spear-throw");
 	}
 	
-	void OnAkbarSpearThrowAnim (tk2dSpriteAnimator arg1, tk2dSpriteAnimationClip arg2, int arg3){
+	void OnAkbarSpearThrowAnim (tk2dSpriteAnimator animator, tk2dSpriteAnimationClip clip, int frame){
 		hitCannonBalls = false;
 		turns ++;
 		state = Game3State.ArrowLaunched;
@@ -238,7 +238,7 @@ public class Game3 : MonoBehaviour {
 
 
 
-	void OnAkbarSpearThrowAnim (tk2dSpriteAnimator arg1, tk2dSpriteAnimationClip arg2){}
+	void OnAkbarSpearThrowAnim (tk2dSpriteAnimator animator, tk2dSpriteAnimationClip clip){}
 	
 	#region UI
 
